@@ -125,11 +125,8 @@ namespace Sys
         /// </summary>
         [DllImport("USB3106.DLL")]
         public static extern UInt32 USB3106_FILE_Write(IntPtr hFile, IntPtr pDataBuffer, UInt32 nSizeBytes);
-        /// <summary>
-        /// Despite the parameter name, this takes the file handle returned by USB3106_FILE_Create.
-        /// </summary>
         [DllImport("USB3106.DLL")]
-        public static extern UInt64 USB3106_FILE_GetLength(IntPtr hDevice);
+        public static extern UInt64 USB3106_FILE_GetLength(IntPtr hFile);
         /// <summary>
         /// Offset is signed so it can move backward from CURRENT or END; nBaseMode takes one of the
         /// USB3106_FILE_BASEMODE_* values.
