@@ -19,7 +19,7 @@ namespace Sys
         [DllImport("msvcrt.dll", EntryPoint = "_kbhit")]
         public static extern int _kbhit();
         [DllImport("Kernel32.dll", EntryPoint = "WaitForSingleObject")]
-        public static extern int WaitForSingleObject(IntPtr hHandle, int dwMillisenconds);
+        public static extern int WaitForSingleObject(IntPtr hHandle, int dwMilliseconds);
         /// <summary>
         /// Passing null for the attributes and the name gives an unnamed event with default
         /// security.
