@@ -100,7 +100,7 @@ namespace Sys
         /// Changing the PID changes how the device identifies itself on the bus.
         /// </summary>
         [DllImport("USB3106.DLL")]
-        public static extern bool USB3106_DEV_SetUserPID(IntPtr hDevice, uint pUserPID);             //傳入設定裝置的PID設定
+        public static extern bool USB3106_DEV_SetUserPID(IntPtr hDevice, uint nUserPID);             //傳入設定裝置的PID設定
         [DllImport("USB3106.DLL")]
         public static extern bool USB3106_DEV_GetPowerMode(IntPtr hDevice, ref uint pPowerMode);                //傳回Power Configuration設定
         [DllImport("USB3106.DLL")]
