@@ -158,7 +158,7 @@ namespace Sys
         /// strUnitType is passed by ref as a single sbyte, so only one byte of storage is handed
         /// over for the unit text.
         /// </summary>
-        [DllImport("USB3106.DLL")]
-        public static extern double USB3106_USB3106_AUX_GetCPUTime(int nUnitType, ref int pRetUnitType, ref sbyte strUnitType);
+        [DllImport("USB3106.DLL", EntryPoint = "USB3106_USB3106_AUX_GetCPUTime")]
+        public static extern double USB3106_AUX_GetCPUTime(int nUnitType, ref int pRetUnitType, ref sbyte strUnitType);
     }
 }
